@@ -22,7 +22,8 @@ public class Admob : MonoBehaviour {
 
 	private void Chamarpropaganda()
 	{
-		// A new InterstitialAd is made for each request, replacing any earlier one.
+		// A new InterstitialAd is made for each request; any earlier one is destroyed first.
+		if (propaganda != null) propaganda.Destroy ();
 		propaganda = new InterstitialAd (blockid);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		propaganda.LoadAd (request);

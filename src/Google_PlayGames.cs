@@ -223,7 +223,7 @@ public class Google_PlayGames : MonoBehaviour {
 
 	private void Saveread(SavedGameRequestStatus status,byte[] data)
 	{
-		if (status == SavedGameRequestStatus.Success)
+		if (status == SavedGameRequestStatus.Success && data.Length > 0)
 		{
 			string playerdatastring = System.Text.Encoding.ASCII.GetString (data);
 			LoadSaveString (playerdatastring);

@@ -24,6 +24,8 @@ namespace GoogleMobileAds.Api {
 
 		public bool IsLoaded () => loaded;
 
+		public void Destroy () => loaded = false;
+
 		public void Show ()
 		{
 			if (loaded) {
