@@ -24,7 +24,6 @@ public class Controledecamera : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		Vector3 point = GetComponent<Camera> ().WorldToViewportPoint (player.position);
 		// Shifts the camera by the distance between the player and the world point at viewport
 		// (Posx, Posy) with depth Posz, so the player settles at that viewport spot, here the
 		// centre at 0.5, 0.5.
