@@ -230,7 +230,7 @@ public class Google_PlayGames : MonoBehaviour {
 		}
 	}
 
-	private void Saveupdade(SavedGameRequestStatus arg1,ISavedGameMetadata arg2)
+	private void Saveupdade(SavedGameRequestStatus status,ISavedGameMetadata meta)
 	{
 	
 	}
